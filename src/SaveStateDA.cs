@@ -1,0 +1,78 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using Mono.Data.SqliteClient;
+using System.Data;
+
+/// <summary>
+/// Keeps a single saved game in player_state, in the same database file as the scores.
+/// </summary>
+[Serializable]
+public class SaveStateDA
+{
+	
+	public virtual void  CreateTblState()
+	{
+		UnityScript.Lang.Array cols = new UnityScript.Lang.Array(new object[]{"id", "level", "playerPosX", "playerPosY", "coins", "lifes", "velocity", "accScore", "name", "time"});
+		UnityScript.Lang.Array types = new UnityScript.Lang.Array(new object[]{"numeric", "numeric", "numeric", "numeric", "numeric", "numeric", "numeric", "numeric", "text", "numeric"});
+		
+		// A failure such as the table already existing is ignored.
+		try {
+			db.OpenDB(databaseName);
+			db.CreateTable(tableName, cols, types);
+		}
+		catch (Exception) {
+		}
+		db.CloseDB();
+	}
+	
+	public virtual void  InsertState(object level, object playerPosX, object playerPosY, object coins, object lifes, object velocity, object accScore, object name, object time)
+	{
+		UnityScript.Lang.Array cols = new UnityScript.Lang.Array(new object[]{"id", "level", "playerPosX", "playerPosY", "coins", "lifes", "velocity", "accScore", "name", "time"});
+		// The name is quoted as in PlayerScoreDA, while the other values enter the SQL as their
+		// string forms. The id is always 1.
+		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{1, level, playerPosX, playerPosY, coins, lifes, velocity, accScore, RuntimeServices.op_Addition(RuntimeServices.op_Addition("'", Convert.ToString(name).Replace("'", "''")), "'"), time});
+		db.OpenDB(databaseName);
+		// Deleting first keeps the table at no more than one row.
+		db.DeleteTableContents(tableName);
+		db.InsertIntoSpecific(tableName, cols, content);
+		db.CloseDB();
+	}
+	
+	public virtual Hash  ReadState()
+	{
+		db.OpenDB(databaseName);
+		IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE id = 1"), true);
+		Hash state = new Hash();
+		// With no saved row the returned Hash has no keys.
+		while (reader.Read())
+		{
+			state["level"] = reader["level"];
+			state["playerPosX"] = reader["playerPosX"];
+			state["playerPosY"] = reader["playerPosY"];
+			state["coins"] = reader["coins"];
+			state["lifes"] = reader["lifes"];
+			state["velocity"] = reader["velocity"];
+			state["accScore"] = reader["accScore"];
+			state["name"] = reader["name"];
+			state["time"] = reader["time"];
+		}
+		db.CloseDB();
+		return state;
+	}
+	
+	public string databaseName;
+	
+	public string tableName;
+	
+	public dbAccess db;
+	
+	public SaveStateDA()
+	{
+		databaseName = "PlayerScoresDB.sqdb";
+		tableName = "player_state";
+		db = new dbAccess();
+	}
+}

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public enum ForceMode { Force }
 
-	[Serializable]
 	public struct Vector3
 	{
 		public float x, y, z;

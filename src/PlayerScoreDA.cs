@@ -39,18 +39,46 @@ public class PlayerScoreDA
 		// the SQL as they are: O'Neil becomes 'O''Neil'.
 		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{RuntimeServices.op_Addition(RuntimeServices.op_Addition("'", Convert.ToString(playerName).Replace("'", "''")), "'"), score});
 		db.OpenDB(databaseName);
-		db.InsertIntoSpecific(tableName, cols, content);
-		db.CloseDB();
+		try {
+			db.InsertIntoSpecific(tableName, cols, content);
+		}
+		finally {
+			db.CloseDB();
+		}
 	}
 	
 	public virtual System.Collections.ArrayList  ReadAllScores()
 	{
 		db.OpenDB(databaseName);
-		// Rows must be copied out before CloseDB, which closes the reader. Each row is a list of
-		// column values, highest score first. No rows gives an empty list.
-		IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " ORDER BY score DESC"), true);
 		System.Collections.ArrayList list = new System.Collections.ArrayList();
-		while (reader.Read())
+		try {
+			// Rows must be copied out before CloseDB, which closes the reader. Each row is a list
+			// of column values, highest score first. No rows gives an empty list.
+			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " ORDER BY score DESC"), true);
+			while (reader.Read())
+				{
+					System.Collections.ArrayList values = new System.Collections.ArrayList();
+					for (int i = 0; i < reader.FieldCount; i++)
+					{
+						values.Add(reader.GetValue(i));
+					}
+					list.Add(values);
+				}
+		}
+		finally {
+			db.CloseDB();
+		}
+		
+		return list;
+	}
+	
+	public virtual System.Collections.ArrayList  ReadAllPlayerScores(object pName)
+	{
+		db.OpenDB(databaseName);
+		System.Collections.ArrayList list = new System.Collections.ArrayList();
+		try {
+			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE player_name ='"), Convert.ToString(pName).Replace("'", "''")), "' ORDER BY score DESC"), true);
+			while (reader.Read())
 			{
 				System.Collections.ArrayList values = new System.Collections.ArrayList();
 				for (int i = 0; i < reader.FieldCount; i++)
@@ -59,26 +87,10 @@ public class PlayerScoreDA
 				}
 				list.Add(values);
 			}
-		db.CloseDB();
-		
-		return list;
-	}
-	
-	public virtual System.Collections.ArrayList  ReadAllPlayerScores(object pName)
-	{
-		db.OpenDB(databaseName);
-		IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE player_name ='"), Convert.ToString(pName).Replace("'", "''")), "' ORDER BY score DESC"), true);
-		System.Collections.ArrayList list = new System.Collections.ArrayList();
-		while (reader.Read())
-		{
-			System.Collections.ArrayList values = new System.Collections.ArrayList();
-			for (int i = 0; i < reader.FieldCount; i++)
-			{
-				values.Add(reader.GetValue(i));
-			}
-			list.Add(values);
 		}
-		db.CloseDB();
+		finally {
+			db.CloseDB();
+		}
 		
 		return list;
 	}

@@ -32,34 +32,45 @@ public class SaveStateDA
 	{
 		UnityScript.Lang.Array cols = new UnityScript.Lang.Array(new object[]{"id", "level", "playerPosX", "playerPosY", "coins", "lifes", "velocity", "accScore", "name", "time"});
 		// The name is quoted as in PlayerScoreDA, while the other values enter the SQL as their
-		// string forms. The id is always 1.
+		// invariant string forms. The id is always 1.
 		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{1, level, playerPosX, playerPosY, coins, lifes, velocity, accScore, RuntimeServices.op_Addition(RuntimeServices.op_Addition("'", Convert.ToString(name).Replace("'", "''")), "'"), time});
 		db.OpenDB(databaseName);
-		// Deleting first keeps the table at no more than one row.
-		db.DeleteTableContents(tableName);
-		db.InsertIntoSpecific(tableName, cols, content);
-		db.CloseDB();
+		try {
+			// Deleting first keeps the table at no more than one row. CloseDB keeps only the
+			// latest reader, so the delete's is released before the insert.
+			db.DeleteTableContents(tableName);
+			db.CloseDB();
+			db.OpenDB(databaseName);
+			db.InsertIntoSpecific(tableName, cols, content);
+		}
+		finally {
+			db.CloseDB();
+		}
 	}
 	
 	public virtual Hash  ReadState()
 	{
 		db.OpenDB(databaseName);
-		IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE id = 1"), true);
 		Hash state = new Hash();
-		// With no saved row the returned Hash has no keys.
-		while (reader.Read())
-		{
-			state["level"] = reader["level"];
-			state["playerPosX"] = reader["playerPosX"];
-			state["playerPosY"] = reader["playerPosY"];
-			state["coins"] = reader["coins"];
-			state["lifes"] = reader["lifes"];
-			state["velocity"] = reader["velocity"];
-			state["accScore"] = reader["accScore"];
-			state["name"] = reader["name"];
-			state["time"] = reader["time"];
+		try {
+			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE id = 1"), true);
+			// With no saved row the returned Hash has no keys.
+			while (reader.Read())
+			{
+				state["level"] = reader["level"];
+				state["playerPosX"] = reader["playerPosX"];
+				state["playerPosY"] = reader["playerPosY"];
+				state["coins"] = reader["coins"];
+				state["lifes"] = reader["lifes"];
+				state["velocity"] = reader["velocity"];
+				state["accScore"] = reader["accScore"];
+				state["name"] = reader["name"];
+				state["time"] = reader["time"];
+			}
 		}
-		db.CloseDB();
+		finally {
+			db.CloseDB();
+		}
 		return state;
 	}
 	

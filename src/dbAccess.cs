@@ -6,6 +6,7 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Mono.Data.SqliteClient;
 using System.Data;
+using System.Globalization;
 
 /// <summary>
 /// SQL helper used as OpenDB, then commands, then CloseDB. Only the latest command and reader are
@@ -105,8 +106,9 @@ public class dbAccess
 	}
 	
 	/// <summary>
-	/// Values go into the SQL unchanged, so text must already be quoted and their count must match
-	/// col. Example: INSERT INTO player_score(player_name, score) VALUES ('Ann', 42).
+	/// Values go into the SQL as their invariant string forms (10.5, never 10,5), so text must
+	/// already be quoted and their count must match col. Example: INSERT INTO
+	/// player_score(player_name, score) VALUES ('Ann', 42).
 	/// </summary>
 	public virtual void  InsertIntoSpecific(string tableName, UnityScript.Lang.Array col, UnityScript.Lang.Array values)
 	{
@@ -121,11 +123,11 @@ public class dbAccess
 			sqlQuery = (string) (sqlQuery + ", " + col[i]);
 		}
 		//now the different column values and values via the insert statement
-		sqlQuery = (string) (sqlQuery + ") VALUES (" + values[0]);
+		sqlQuery = (string) (sqlQuery + ") VALUES (" + Convert.ToString(values[0], CultureInfo.InvariantCulture));
 		for (int i = 1; i < values.length; i++)
 		{
 			{
-				sqlQuery = (string) (sqlQuery + ", " + values[i]);
+				sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
 			}
 		}
 		sqlQuery = RuntimeServices.op_Addition(sqlQuery, ")");
@@ -139,11 +141,11 @@ public class dbAccess
 	{
 		string sqlQuery = null;
 		
-		sqlQuery = (string) (RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSERT INTO ", tableName), " VALUES (") + values[0]);
+		sqlQuery = (string) (RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSERT INTO ", tableName), " VALUES (") + Convert.ToString(values[0], CultureInfo.InvariantCulture));
 		for (int i = 1; i < values.length; i++)
 		{
 			
-			sqlQuery = (string) (sqlQuery + ", " + values[i]);
+			sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
 		}
 		sqlQuery = RuntimeServices.op_Addition(sqlQuery, ")");
 		dbcmd = dbcon.CreateCommand();

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Boo.Lang;
@@ -49,6 +50,8 @@ public class DataTests
 		state.CreateTblState();
 		Assert.Empty(state.ReadState());
 
+		// A decimal comma must not reach the SQL.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		state.InsertState(1, 2.5, 3, 10, 3, 1.25, 500, "Ann", 60);
 		state.InsertState(2, 4.5, -1, 12, 2, 0.5, 800, "O'Neil", 95);
 		Hash loaded = state.ReadState();

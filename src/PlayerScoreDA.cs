@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Mono.Data.SqliteClient;
 using System.Data;
@@ -37,7 +36,7 @@ public class PlayerScoreDA
 		UnityScript.Lang.Array cols = new UnityScript.Lang.Array(new object[]{"player_name", "score"});
 		// Quotes are doubled and the name is wrapped, since InsertIntoSpecific pastes values into
 		// the SQL as they are: O'Neil becomes 'O''Neil'.
-		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{RuntimeServices.op_Addition(RuntimeServices.op_Addition("'", Convert.ToString(playerName).Replace("'", "''")), "'"), score});
+		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{"'" + Convert.ToString(playerName).Replace("'", "''") + "'", score});
 		db.OpenDB(databaseName);
 		try {
 			db.InsertIntoSpecific(tableName, cols, content);
@@ -54,7 +53,7 @@ public class PlayerScoreDA
 		try {
 			// Rows must be copied out before CloseDB, which closes the reader. Each row is a list
 			// of column values, highest score first. No rows gives an empty list.
-			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " ORDER BY score DESC"), true);
+			IDataReader reader = db.BasicQuery("SELECT * FROM " + tableName + " ORDER BY score DESC", true);
 			while (reader.Read())
 				{
 					System.Collections.ArrayList values = new System.Collections.ArrayList();
@@ -77,7 +76,7 @@ public class PlayerScoreDA
 		db.OpenDB(databaseName);
 		System.Collections.ArrayList list = new System.Collections.ArrayList();
 		try {
-			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE player_name ='"), Convert.ToString(pName).Replace("'", "''")), "' ORDER BY score DESC"), true);
+			IDataReader reader = db.BasicQuery("SELECT * FROM " + tableName + " WHERE player_name ='" + Convert.ToString(pName).Replace("'", "''") + "' ORDER BY score DESC", true);
 			while (reader.Read())
 			{
 				System.Collections.ArrayList values = new System.Collections.ArrayList();

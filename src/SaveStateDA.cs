@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Mono.Data.SqliteClient;
 using System.Data;
@@ -33,7 +32,7 @@ public class SaveStateDA
 		UnityScript.Lang.Array cols = new UnityScript.Lang.Array(new object[]{"id", "level", "playerPosX", "playerPosY", "coins", "lifes", "velocity", "accScore", "name", "time"});
 		// The name is quoted as in PlayerScoreDA, while the other values enter the SQL as their
 		// invariant string forms. The id is always 1.
-		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{1, level, playerPosX, playerPosY, coins, lifes, velocity, accScore, RuntimeServices.op_Addition(RuntimeServices.op_Addition("'", Convert.ToString(name).Replace("'", "''")), "'"), time});
+		UnityScript.Lang.Array content = new UnityScript.Lang.Array(new object[]{1, level, playerPosX, playerPosY, coins, lifes, velocity, accScore, "'" + Convert.ToString(name).Replace("'", "''") + "'", time});
 		db.OpenDB(databaseName);
 		try {
 			// Deleting first keeps the table at no more than one row. CloseDB keeps only the
@@ -53,7 +52,7 @@ public class SaveStateDA
 		db.OpenDB(databaseName);
 		Hash state = new Hash();
 		try {
-			IDataReader reader = db.BasicQuery(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT * FROM ", tableName), " WHERE id = 1"), true);
+			IDataReader reader = db.BasicQuery("SELECT * FROM " + tableName + " WHERE id = 1", true);
 			// With no saved row the returned Hash has no keys.
 			while (reader.Read())
 			{

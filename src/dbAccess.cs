@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Mono.Data.SqliteClient;
 using System.Data;
@@ -23,7 +22,7 @@ public class dbAccess
 	public virtual void  OpenDB(string p)
 	{
 		// The path is used as given, so a relative name resolves against the working directory.
-		connection = RuntimeServices.op_Addition("URI=file:", p);
+		connection = "URI=file:" + p;
 		dbcon = new SqliteConnection(connection);
 		dbcon.Open();
 	}
@@ -43,7 +42,7 @@ public class dbAccess
 	{
 		string sqlQuery = null;
 		
-		sqlQuery = RuntimeServices.op_Addition("SELECT * FROM ", tableName);
+		sqlQuery = "SELECT * FROM " + tableName;
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -67,7 +66,7 @@ public class dbAccess
 	public virtual void  DeleteTableContents(string tableName)
 	{
 		string sqlQuery = null;
-		sqlQuery = RuntimeServices.op_Addition("DELETE FROM ", tableName);
+		sqlQuery = "DELETE FROM " + tableName;
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -88,7 +87,7 @@ public class dbAccess
 		{
 			sqlQuery = (string) (sqlQuery + (", " + col[i]) + " " + colType[i]);
 		}
-		sqlQuery = RuntimeServices.op_Addition(sqlQuery, ")");
+		sqlQuery += ")";
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -98,7 +97,7 @@ public class dbAccess
 	public virtual void  InsertIntoSingle(string tableName, string colName, string value)
 	{
 		string sqlQuery = null;
-		sqlQuery = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSERT INTO ", tableName), "("), colName), ") "), "VALUES ("), value), ")");
+		sqlQuery = "INSERT INTO " + tableName + "(" + colName + ") VALUES (" + value + ")";
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -114,7 +113,7 @@ public class dbAccess
 	{
 		string sqlQuery = null;
 		
-		sqlQuery = (string) RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSERT INTO ", tableName), "(");
+		sqlQuery = (string) ("INSERT INTO " + tableName + "(");
 		
 		sqlQuery = (string) (sqlQuery + col[0]);
 		for (int i = 1; i < col.length; i++)
@@ -130,7 +129,7 @@ public class dbAccess
 				sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
 			}
 		}
-		sqlQuery = RuntimeServices.op_Addition(sqlQuery, ")");
+		sqlQuery += ")";
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -141,13 +140,13 @@ public class dbAccess
 	{
 		string sqlQuery = null;
 		
-		sqlQuery = (string) (RuntimeServices.op_Addition(RuntimeServices.op_Addition("INSERT INTO ", tableName), " VALUES (") + Convert.ToString(values[0], CultureInfo.InvariantCulture));
+		sqlQuery = (string) ("INSERT INTO " + tableName + " VALUES (" + Convert.ToString(values[0], CultureInfo.InvariantCulture));
 		for (int i = 1; i < values.length; i++)
 		{
 			
 			sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
 		}
-		sqlQuery = RuntimeServices.op_Addition(sqlQuery, ")");
+		sqlQuery += ")";
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
 		reader = dbcmd.ExecuteReader();
@@ -158,7 +157,7 @@ public class dbAccess
 		string sqlQuery = null;
 		// The parts join without spaces: wCol "score", wPar ">" and wValue "10" give WHERE
 		// score>10.
-		sqlQuery = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SELECT ", itemToSelect), " FROM "), tableName), " WHERE "), wCol), wPar), wValue);
+		sqlQuery = "SELECT " + itemToSelect + " FROM " + tableName + " WHERE " + wCol + wPar + wValue;
 		
 		dbcmd = dbcon.CreateCommand();
 		dbcmd.CommandText = sqlQuery;
@@ -173,17 +172,17 @@ public class dbAccess
 	{
 		// Closes the reader, then the command, then the connection, nulling each, so a second call
 		// does nothing.
-		if (!RuntimeServices.EqualityOperator(reader, null))
+		if (reader != null)
 		{
 			reader.Close();
 			reader = null;
 		}
-		if (!RuntimeServices.EqualityOperator(dbcmd, null))
+		if (dbcmd != null)
 		{
 			dbcmd.Dispose();
 			dbcmd = null;
 		}
-		if (!RuntimeServices.EqualityOperator(dbcon, null))
+		if (dbcon != null)
 		{
 			dbcon.Close();
 			dbcon = null;

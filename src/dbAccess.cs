@@ -19,23 +19,23 @@ public class dbAccess
 	private IDbCommand dbcmd;
 	private IDataReader reader;
 	
-	public virtual void  OpenDB(string p)
+	public virtual void  OpenDB(string path)
 	{
 		// The path is used as given, so a relative name resolves against the working directory.
-		connection = "URI=file:" + p;
+		connection = "URI=file:" + path;
 		dbcon = new SqliteConnection(connection);
 		dbcon.Open();
 	}
 	
 	/// <summary>
-	/// The reader stays open and stored even when r is false, so CloseDB must follow.
+	/// The reader stays open and stored even when returnReader is false, so CloseDB must follow.
 	/// </summary>
-	public virtual IDataReader  BasicQuery(string q, bool r)
+	public virtual IDataReader  BasicQuery(string query, bool returnReader)
 	{
 		dbcmd = dbcon.CreateCommand();
-		dbcmd.CommandText = q;
+		dbcmd.CommandText = query;
 		reader = dbcmd.ExecuteReader();
-		return r ? reader : null;
+		return returnReader ? reader : null;
 	}
 	
 	public virtual System.Collections.ArrayList  ReadFullTable(string tableName)

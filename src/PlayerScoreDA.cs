@@ -55,14 +55,14 @@ public class PlayerScoreDA
 			// of column values, highest score first. No rows gives an empty list.
 			IDataReader reader = db.BasicQuery("SELECT * FROM " + tableName + " ORDER BY score DESC", true);
 			while (reader.Read())
+			{
+				System.Collections.ArrayList values = new System.Collections.ArrayList();
+				for (int i = 0; i < reader.FieldCount; i++)
 				{
-					System.Collections.ArrayList values = new System.Collections.ArrayList();
-					for (int i = 0; i < reader.FieldCount; i++)
-					{
-						values.Add(reader.GetValue(i));
-					}
-					list.Add(values);
+					values.Add(reader.GetValue(i));
 				}
+				list.Add(values);
+			}
 		}
 		finally {
 			db.CloseDB();

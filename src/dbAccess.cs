@@ -125,9 +125,7 @@ public class dbAccess
 		sqlQuery = (string) (sqlQuery + ") VALUES (" + Convert.ToString(values[0], CultureInfo.InvariantCulture));
 		for (int i = 1; i < values.length; i++)
 		{
-			{
-				sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
-			}
+			sqlQuery = (string) (sqlQuery + ", " + Convert.ToString(values[i], CultureInfo.InvariantCulture));
 		}
 		sqlQuery += ")";
 		
